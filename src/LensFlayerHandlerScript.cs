@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Flashes the blue flare twice, then the red flare twice, in an endless loop.
+/// </summary>
+public class LensFlayerHandlerScript : MonoBehaviour {
+
+	public LensFlare car1BL;
+	public LensFlare car1RL;
+
+
+	// Use this for initialization
+	void Start () {
+		StartCoroutine (blueLight ());
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	IEnumerator blueLight()
+	{
+		car1BL.enabled = true;
+		yield return new WaitForSeconds (0.1f);
+		car1BL.enabled = false;
+		yield return new WaitForSeconds (0.1f);
+		car1BL.enabled = true;
+		yield return new WaitForSeconds (0.1f);
+		car1BL.enabled = false;
+		yield return new WaitForSeconds (0.2f);		
+		// Each coroutine starts the other, so only one runs at a time.
+		StartCoroutine (redLight ());
+	}
+
+	IEnumerator redLight()
+	{
+		car1RL.enabled = true;
+		yield return new WaitForSeconds (0.1f);
+		car1RL.enabled = false;
+		yield return new WaitForSeconds (0.1f);
+		car1RL.enabled = true;
+		yield return new WaitForSeconds (0.1f);
+		car1RL.enabled = false;
+		yield return new WaitForSeconds (0.2f);		
+		StartCoroutine (blueLight ());
+	}
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MainMenuAnimationScript : MonoBehaviour {
+
+	public GameObject img1;
+	public GameObject img2;
+	public GameObject img3;
+	public GameObject img4;
+	int currentImg;
+
+
+	// Use this for initialization
+	void Start () {
+	
+		Time.timeScale = 1;
+		currentImg = 1;
+		// Shows one image every 6 seconds, starting at once, going 1 to 4 and then wrapping.
+		InvokeRepeating ("playAnimation", 0.0f, 6.0f);
+	}
+	
+	void playAnimation () {
+	
+		HideAll ();
+		if (currentImg == 1) {
+			
+			img1.SetActive(true);
+		} 
+		
+		else if(currentImg == 2) {
+			
+			img2.SetActive(true);
+		} 
+
+		else if(currentImg == 3) {
+			
+			img3.SetActive(true);
+		} 
+
+		else if(currentImg == 4) {
+			
+			img4.SetActive(true);
+		} 
+		
+		// Wraps the counter so currentImg always stays between 1 and 4.
+		currentImg++;
+		
+		if (currentImg > 4)
+						currentImg = 1;
+	}
+
+	void HideAll () {
+
+		img1.SetActive (false);
+		img2.SetActive (false);
+		img3.SetActive (false);
+		img4.SetActive (false);
+	}
+
+	void Update()
+	{
+	}
+}
