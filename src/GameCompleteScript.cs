@@ -23,8 +23,9 @@ public class GameCompleteScript : MonoBehaviour {
 		// Resets timeScale, which the pause dialog sets to 0, before the scene loads.
 		Time.timeScale=1;
 		currentLevel=PlayerPrefs.GetInt("CurrentLevel");
-		// CurrentLevel has already been incremented at completion, so up to 10 returns to the gym.
-		if (currentLevel <= 10) {
+		// CurrentLevel has already been incremented at completion, so up to 9 returns to the gym;
+		// after Day 10 it is 10 and Next goes to the main menu.
+		if (currentLevel < 10) {
 						Application.LoadLevel ("VirtualGym");
 				} else {
 

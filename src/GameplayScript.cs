@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using GooglePlayGames;
+using ChartboostSDK;
 /// <summary>
 /// Runs one day: sets its goal and timer from CurrentLevel, counts down, and shows the complete or
 /// fail dialog.
@@ -222,7 +223,7 @@ public	void AdsCalling(){
 		GameObject.Find ("please wait").transform.GetChild (0).gameObject.SetActive (false);
 		isGameComplete = true;
         HideGameButtons();
-        GameObject.Find ("GPSound").GetComponent <AudioSource>().Stop();
+        GPsound.GetComponent <AudioSource>().Stop();
 		GameObject.Find ("LevelFailsound").GetComponent <AudioSource>().Play();
         GameFailDialog.SetActive(true);
 	}
@@ -255,7 +256,7 @@ public	void AdsCalling(){
         isGameComplete = true;
         HideGameButtons();
         GameCompleteDialog.SetActive(true);
-        GameObject.Find ("GPSound").GetComponent <AudioSource>().Stop();
+        GPsound.GetComponent <AudioSource>().Stop();
 		GameObject.Find ("LevelCompleteSound").GetComponent <AudioSource>().Play();
        
         float time = PlayerPrefs.GetFloat("Time");
@@ -305,5 +306,9 @@ public	void AdsCalling(){
         pausedialouge.SetActive(true);
         // Freezes gameplay; resume or the end screens must set timeScale back to 1.
         Time.timeScale = 0;
+	}
+
+	public void ShowChartboostAd() {
+		Chartboost.showInterstitial(CBLocation.Default);
 	}
 }
