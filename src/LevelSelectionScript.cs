@@ -71,9 +71,9 @@ public class LevelSelectionScript : MonoBehaviour {
 		for(int i = 0; i < 10; i++)
 		{
 			
-			locks[i].SetActive(true);
+			locks[i].SetActive(i >= totalLevels);
 
-			LevelParent.transform.GetChild (i).gameObject.transform.GetChild (i).GetComponent<Button> ().enabled = true;
+			LevelParent.transform.GetChild (i).gameObject.transform.GetChild (i).GetComponent<Button> ().enabled = i < totalLevels;
 
 
 		}
