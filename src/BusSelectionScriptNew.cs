@@ -66,12 +66,13 @@ public class BusSelectionScriptNew : MonoBehaviour {
     }
 
 /// <summary>
-/// Marks buses 2 to 4 as owned, then refreshes the lock state for the bus on screen.
+/// Marks buses 2 to 5 as owned, then refreshes the lock state for the bus on screen.
 /// </summary>
 public void UnLockEveryThing(){
         PlayerPrefs.SetInt("Bus2Status", 1);
         PlayerPrefs.SetInt("Bus3Status", 1);
         PlayerPrefs.SetInt("Bus4Status", 1);
+        PlayerPrefs.SetInt("Bus5Status", 1);
         BusStatus(currentBus);
         if(unlockAll){
         unlockAll.SetActive(false);

@@ -49,9 +49,11 @@ public class Hotelfinallparking : MonoBehaviour {
 
 
 			FindObjectOfType<GameplayScript> ().HideGameButtons ();
+			// The image is hidden below, so the complete screen is asked for only once.
+			if (parkingimage.enabled)
+				Invoke ("ShowgameComplete", 6f);
 			parkingimage.enabled = false;
 			gameObject.transform.Find ("parking path").gameObject.SetActive (false);
-			Invoke ("ShowgameComplete", 6f);
 		}
 	}
 
