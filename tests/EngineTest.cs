@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,5 +31,12 @@ public abstract class EngineTest
 		PlayerPrefs.SetInt("CurrentLevel", level);
 		Load("VirtualGym");
 		return Find<GameplayScript>();
+	}
+
+	/// <summary>Gives each GameObject field of the script an object of the field's name.</summary>
+	protected static void Objects(object script)
+	{
+		foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
+			field.SetValue(script, global::Gym.Make(field.Name));
 	}
 }

@@ -14,13 +14,6 @@ public class VehicleTests : EngineTest
 		return zone;
 	}
 
-	/// <summary>Gives each GameObject field of the script an object of the field's name.</summary>
-	static void Objects(object script, bool active = true)
-	{
-		foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
-			field.SetValue(script, Gym.Make(field.Name, active: active));
-	}
-
 	static BusSelectionScriptNew Shop()
 	{
 		Gym.Add<AudioSource>("buttonclick");
