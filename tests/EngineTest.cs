@@ -39,4 +39,12 @@ public abstract class EngineTest
 		foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
 			field.SetValue(script, global::Gym.Make(field.Name));
 	}
+
+	/// <summary>A trigger zone: an object with that tag and a BoxCollider.</summary>
+	protected static GameObject Zone(string name, string tag, GameObject parent = null)
+	{
+		var zone = global::Gym.Make(name, parent, tag: tag);
+		zone.AddComponent<BoxCollider>();
+		return zone;
+	}
 }

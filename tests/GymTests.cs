@@ -97,8 +97,7 @@ public class GymTests : EngineTest
 			SimpleJoystick.HorizintalAxis.Value = SimpleJoystick.VerticalAxis.Value = 1;
 			SimpleJoystick._stickTransform.anchoredPosition = new Vector2(0, 0);
 			gameplay.currentTime = 10;
-			var station = Gym.Make(row[0], tag: row[0]);
-			station.AddComponent<BoxCollider>();
+			var station = Zone(row[0], row[0]);
 
 			Engine.Touch(player.gameObject, station);
 

@@ -7,13 +7,6 @@ using Xunit;
 /// <summary>The sibling vehicle games' scripts; each test builds the few objects that its script looks up.</summary>
 public class VehicleTests : EngineTest
 {
-	static GameObject Zone(string name, string tag, GameObject parent = null)
-	{
-		var zone = Gym.Make(name, parent, tag: tag);
-		zone.AddComponent<BoxCollider>();
-		return zone;
-	}
-
 	static BusSelectionScriptNew Shop()
 	{
 		Gym.Add<AudioSource>("buttonclick");
