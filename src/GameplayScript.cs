@@ -281,7 +281,7 @@ public	void AdsCalling(){
     }
    public void pausebuttonclicked() {
         // Ads alternate on the saved counter: even tries Unity Ads, falling back to AdMob; odd
-        // calls a Chartboost method 1 s later.
+        // shows a Chartboost interstitial at once, since the pause below stops scaled time.
         int adCallNo = PlayerPrefs.GetInt("AdCallNo", 0);
         if (adCallNo % 2 == 0)
         {
@@ -298,7 +298,7 @@ public	void AdsCalling(){
         }
         else {
             print("Call to chartboost ad");
-            Invoke("ShowChartboostAd", 1.0f);
+            ShowChartboostAd();
         }
         adCallNo++;
         PlayerPrefs.SetInt("AdCallNo", adCallNo);

@@ -48,10 +48,12 @@ public class Hotelfinallparking : MonoBehaviour {
 			}
 
 
-			FindObjectOfType<GameplayScript> ().HideGameButtons ();
-			// The image is hidden below, so the complete screen is asked for only once.
-			if (parkingimage.enabled)
+			// The image is hidden below, so the buttons are hidden and the complete screen is asked
+			// for only once.
+			if (parkingimage.enabled) {
+				FindObjectOfType<GameplayScript> ().HideGameButtons ();
 				Invoke ("ShowgameComplete", 6f);
+			}
 			parkingimage.enabled = false;
 			gameObject.transform.Find ("parking path").gameObject.SetActive (false);
 		}

@@ -68,8 +68,9 @@ public class MainMenuScriptNew : MonoBehaviour {
 		int alreadyRated = PlayerPrefs.GetInt("AlreadyRated");
 
 
-		// Buttons are enabled first so the rate check below can hide them again.
-		MainMenuButtons.gameObject.active = true;
+		// Buttons are shown only when the logo is skipped (LogoDisabled shows them otherwise); the
+		// rate check below can hide them again.
+		MainMenuButtons.gameObject.active = main == 1;
 
 		if(alreadyRated == 0 && showRateDialog%3 == 0)
 		{

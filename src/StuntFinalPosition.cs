@@ -17,8 +17,10 @@ public class StuntFinalPosition : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject.CompareTag (player) && !isOver) {
 			FindObjectOfType<GameplayScript> ().HideGameButtons ();
-			// Completion waits 6 s after the Player enters.
+			// Completion waits 6 s after the Player enters; isOver is set now, so another collider
+			// entering meanwhile queues no second completion.
 			Invoke ("gamecomplete", 6f);
+			isOver = true;
         }
 
     }

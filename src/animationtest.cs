@@ -274,7 +274,7 @@ public class animationtest : MonoBehaviour
 		if (isdone == true) {
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
-			Days [0].transform.GetChild (2).gameObject.SetActive (true);
+			Days [currentLevel].transform.GetChild (2).gameObject.SetActive (true);
 			// Stops the treadmill's ExampleClass behaviour once running ends.
 			FindObjectOfType<PlayerAnimationsHandler> ().treadmill.GetComponent<ExampleClass> ().enabled = false;			
 			TaskDialog.SetActive (true);

@@ -194,7 +194,7 @@ public class playercontroller : MonoBehaviour
 	{
 		yield return new WaitForSeconds (2f);
 		lazer.GetComponent<Animator> ().SetBool ("islazer", false);
-		Destroy (cam.gameObject);
+		cam.SetActive (false);
 		GetComponent<Rigidbody> ().isKinematic = false;
 		lazer.SetActive (false);
 	}

@@ -300,11 +300,9 @@ public class GymTests : EngineTest
 		Engine.Run(0.5f);
 		Assert.True(gameplay.currentTime < 60);
 		gameplay.pausebuttonclicked();
-		pause.ResumeButtonClicked();
-		Engine.Run(0.9f);
-		Assert.Equal(0, Chartboost.Shown);
-		Engine.Run(0.2f);
+		Engine.Run(1.1f);
 		Assert.Equal(1, Chartboost.Shown);
+		pause.ResumeButtonClicked();
 		Advertisement.Initialize("gym", false);
 		gameplay.pausebuttonclicked();
 		Assert.Equal((1, 1, 3), (Advertisement.Shown, GoogleMobileAdsDemoScript.Shown, PlayerPrefs.GetInt("AdCallNo")));

@@ -208,7 +208,10 @@ public class VehicleTests : EngineTest
 		Engine.Touch(ball.gameObject, button);
 		Assert.True(body.isKinematic && camera.enabled && glow.enabled && lasers.GetBool("islazer"));
 		Engine.Run(2.1f);
-		Assert.False(body.isKinematic || lasers.gameObject.activeSelf || camera);
+		Assert.False(body.isKinematic || lasers.gameObject.activeSelf || camera.gameObject.activeSelf);
+		Engine.Touch(ball.gameObject, button);
+		Engine.Run(2.1f);
+		Assert.False(body.isKinematic || camera.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -344,6 +347,7 @@ public class VehicleTests : EngineTest
 	{
 		var gameplay = StartDay(0);
 		var player = Zone("Bike", "Player");
+		var rider = Zone("Rider", "Player");
 		var fail = Zone("Fail", "Untagged");
 		fail.AddComponent<StuntFailScript>();
 		var final = Zone("Final", "Untagged");
@@ -357,10 +361,14 @@ public class VehicleTests : EngineTest
 		gameplay.ShowGameButtons();
 		Engine.Touch(player, final);
 		Assert.False(gameplay.GameButtons[0].activeSelf);
-		Engine.Run(5.9f);
-		Assert.False(levelEnd.enabled || StuntFinalPosition.isOver);
+		Engine.Run(1);
+		Engine.Touch(rider, final);
+		Engine.Run(4.9f);
+		Assert.False(levelEnd.enabled);
 		Engine.Run(0.2f);
 		Assert.True(levelEnd.enabled && StuntFinalPosition.isOver);
+		Engine.Run(6);
+		Assert.Equal(1, PlayerPrefs.GetInt("CurrentLevel"));
 	}
 
 	[Fact]
