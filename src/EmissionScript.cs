@@ -22,9 +22,8 @@ public class EmissionScript : MonoBehaviour {
 
 	void Update () {
 
-		var re = GetComponent<Renderer>();
 		// Renderer.material returns a per-object instance, so other objects keep their material.
-		BallMat = re.material;
+		BallMat = GetComponent<Renderer>().material;
 
 		colorVal = Mathf.PingPong (Time.time, 1.0f);
 		ChangeColor ();

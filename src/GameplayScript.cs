@@ -241,8 +241,7 @@ public	void AdsCalling(){
         PlayerPrefs.SetInt("CurrentLevel",currentLevel);
         cash=cash+playercontroller.coinscore;
         RewardText.text = playercontroller.coinscore + string.Empty;
-        // Takes the time left, which StarClass compares with the star thresholds.
-        float currentTime = this.currentTime;
+        // The time left is what StarClass compares with the star thresholds.
         StarClass.SetStars(currentLevel, currentTime, star1,star2,star3);
 
 

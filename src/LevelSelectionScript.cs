@@ -26,8 +26,8 @@ public class LevelSelectionScript : MonoBehaviour {
 	
 	void Start () {
 
-		int a = PlayerPrefs.GetInt ("CurrentLevel");
-		print ("currentlevel" + a);
+		int currentLevel = PlayerPrefs.GetInt ("CurrentLevel");
+		print ("currentlevel" + currentLevel);
 		Time.timeScale = 1;
 
 
@@ -39,7 +39,6 @@ public class LevelSelectionScript : MonoBehaviour {
 		selectedLevel = totalLevels - 1;
 		print ("selected level = "+selectedLevel);
 
-		GameObject LockParentObj=Locks;
 
 
 
@@ -47,7 +46,7 @@ public class LevelSelectionScript : MonoBehaviour {
 		// The Locks object must have at least ten children, or GetChild throws an out-of-range
 		// error here.
 		for(int i = 0; i < 10; i++)
-			locks[i] = LockParentObj.transform.GetChild(i).gameObject;
+			locks[i] = Locks.transform.GetChild(i).gameObject;
 		
 		for(int i = 0; i < totalLevels; i++)
 		{
