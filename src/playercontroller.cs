@@ -14,10 +14,9 @@ public class playercontroller : MonoBehaviour
 	bool isRunning;
 	Rigidbody rb;
 	MeshRenderer mr;
-	Rigidbody rB;
 	public GameObject[] levelscrate;
 	public Material[] materials;
-	Renderer rand;
+	Renderer playerRenderer;
 	bool isup;
 	bool iscameraleft;
 	bool iscameraright;
@@ -52,13 +51,12 @@ public class playercontroller : MonoBehaviour
 
 
 		coinscore = 0;
-		rB = GetComponent <Rigidbody> ();
 		mr = GetComponent<MeshRenderer>();
 		isRunning = true;
 		rb = GetComponent<Rigidbody> ();
 
 		selectedball = PlayerPrefs.GetInt ("SelectedBus");
-		rand = GetComponent<Renderer> ();
+		playerRenderer = GetComponent<Renderer> ();
 	}
 	
 	void FixedUpdate()
@@ -206,14 +204,14 @@ public class playercontroller : MonoBehaviour
 			GameObject.Find ("PortalSound").GetComponent<AudioSource> ().Play ();
             // Kinematic during the jump so velocity is not carried to the new spot; enablecar
             // releases it after 0.5 s. countteleport must index into spawnpos.
-            rB.isKinematic = true;
+            rb.isKinematic = true;
 			print (GameplayScript.countteleport);
             transform.position = spawnpos[GameplayScript.countteleport].transform.position;
 			transform.rotation = spawnpos[GameplayScript.countteleport].transform.rotation;
             Invoke("enablecar", .5f);
 		}
 		if (other.gameObject.CompareTag (changeball)) {
-			rB.isKinematic = true;
+			rb.isKinematic = true;
 			BallCameraAnim.SetActive (true);
 			Invoke ("ChangeAnimationOfCamera", 1.5f);
 		}
@@ -256,12 +254,12 @@ public class playercontroller : MonoBehaviour
 
 	void enablecar()
     {
-        rB.isKinematic = false;
+        rb.isKinematic = false;
     }
    void enablenextcar(){
 		// materials needs at least two entries, and cratecount must index into levelscrate.
 		mr.material = materials[1];
-		rB.isKinematic = false;
+		rb.isKinematic = false;
 		levelscrate [GameplayScript.cratecount].GetComponent<Rigidbody> ().isKinematic = false;
     }
 
