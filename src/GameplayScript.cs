@@ -43,7 +43,7 @@ public class GameplayScript : MonoBehaviour {
 	void Start () {
 
         // The timer stays frozen until PlayerAnimationsHandler sets this flag.
-        PlayerAnimationsHandler.IsTimeStated = false;// for stop timer of level
+        PlayerAnimationsHandler.IsTimeStarted = false;// for stop timer of level
         int currentlevel = PlayerPrefs.GetInt("CurrentLevel");
         print("currentlevel=" + currentlevel);
         cash =0;
@@ -165,7 +165,7 @@ public class GameplayScript : MonoBehaviour {
     void Update () {
 
 
-        if (PlayerAnimationsHandler.IsTimeStated)
+        if (PlayerAnimationsHandler.IsTimeStarted)
         {
             PlayerPrefs.SetFloat("Time", Time.fixedTime);
             // The timer stops while paused; once it reaches zero ShowGameOver fires, and

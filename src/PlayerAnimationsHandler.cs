@@ -25,7 +25,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 	public RuntimeAnimatorController CleanJerkAnim;
 	public RuntimeAnimatorController  OverHeadSquatsAnim;
 
-	 public static  bool IsTimeStated=false;
+	 public static  bool IsTimeStarted=false;
 
 	public GameObject btns;
 	public GameObject timeBar;
@@ -109,7 +109,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 
 			btns.SetActive(true);
 
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			timeBar.SetActive(true);
 
 			joystick.SetActive(false);
@@ -146,7 +146,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			
 			
 			
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			timeBar.SetActive(true);
 
 			joystick.SetActive(false);
@@ -173,7 +173,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 
 				btns.SetActive(true);
 			
-				IsTimeStated = true;
+				IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 
@@ -207,7 +207,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			Player2.GetComponent<Animator>().runtimeAnimatorController = HighPullAnim;
 			Player2.GetComponent<Animator>().speed = 0.2f;
 			btns.SetActive(true);
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 
@@ -238,7 +238,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			dumbul1.SetActive(true);
 			dumbul2.SetActive(true);
 
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 
@@ -264,7 +264,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			Player2.GetComponent<Animator>().runtimeAnimatorController = SquatsAnim;
 			Player2.GetComponent<Animator>().speed = 0.2f;
 			btns.SetActive(true);
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 			joystick.SetActive(false);
@@ -356,7 +356,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			
 			Player2.GetComponent<Animator>().runtimeAnimatorController = JumpingJackAnim;
 			Player2.GetComponent<Animator>().speed = 0.2f;
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 			joystick.SetActive(false);
@@ -380,7 +380,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			
 			Player2.GetComponent<Animator>().runtimeAnimatorController = IdleToBicycleAnim;
 			btns.SetActive(true);
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 
@@ -432,7 +432,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			Player2.GetComponent<Animator>().runtimeAnimatorController = OverHeadSquatsAnim;
 			Player2.GetComponent<Animator>().speed = 0.2f;
 			btns.SetActive(true);
-			IsTimeStated = true;
+			IsTimeStarted = true;
 			
 			timeBar.SetActive(true);
 			

@@ -56,7 +56,7 @@ public class animationtest : MonoBehaviour
 		print("animation calling");
 		// Deactivating the model below stops further rep events, so this target is reached once.
 		if (score == 20) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			TaskDialog.SetActive (true);
@@ -87,7 +87,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 20) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			TaskText.text = "Perform 10 Squats In 60 Seconds.";
@@ -113,7 +113,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 30) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 
@@ -130,7 +130,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 20) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			FindObjectOfType<PlayerAnimationsHandler> ().btns.SetActive (false);
@@ -158,7 +158,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 5) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 
@@ -175,7 +175,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 10) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 
@@ -312,7 +312,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 30) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			FindObjectOfType<PlayerAnimationsHandler> ().btns.SetActive (false);
@@ -338,7 +338,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 10) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			FindObjectOfType<PlayerAnimationsHandler> ().btns.SetActive (false);
@@ -378,7 +378,7 @@ public class animationtest : MonoBehaviour
 		CountText.text = score.ToString();
 		print("animation calling");
 		if (score == 20) {
-			PlayerAnimationsHandler.IsTimeStated = false;
+			PlayerAnimationsHandler.IsTimeStarted = false;
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			FindObjectOfType<PlayerAnimationsHandler> ().btns.SetActive (false);

@@ -93,7 +93,7 @@ public class GymTests : EngineTest
 				shown.SetActive(false);
 			player.gameObject.SetActive(true);
 			player.joystick.SetActive(true);
-			player.GetComponent<Rigidbody>().isKinematic = PlayerAnimationsHandler.IsTimeStated = false;
+			player.GetComponent<Rigidbody>().isKinematic = PlayerAnimationsHandler.IsTimeStarted = false;
 			SimpleJoystick.HorizintalAxis.Value = SimpleJoystick.VerticalAxis.Value = 1;
 			SimpleJoystick._stickTransform.anchoredPosition = new Vector2(0, 0);
 			gameplay.currentTime = 10;
@@ -106,7 +106,7 @@ public class GymTests : EngineTest
 			Assert.True(row[2] == "" || performer.GetComponent<Animator>().runtimeAnimatorController.name == row[2]);
 			Assert.Equal(0, SimpleJoystick.HorizintalAxis.Value + SimpleJoystick.VerticalAxis.Value);
 			Assert.Equal(120, SimpleJoystick._stickTransform.anchoredPosition.x);
-			Assert.Equal(row[3] == "timed", PlayerAnimationsHandler.IsTimeStated && player.btns.activeSelf && player.timeBar.activeSelf);
+			Assert.Equal(row[3] == "timed", PlayerAnimationsHandler.IsTimeStarted && player.btns.activeSelf && player.timeBar.activeSelf);
 			Assert.Equal(row[0] == "JumpingJack" ? 60 : 10, gameplay.currentTime);
 			Assert.Equal(row[0] == "WarmUp", player.GetComponent<Rigidbody>().isKinematic);
 		}
@@ -143,7 +143,7 @@ public class GymTests : EngineTest
 		player.Player2.SendMessage("SitUpsAnim");
 		Assert.Equal("Perform 10 Squats In 60 Seconds.", trainer.TaskText.text);
 		Assert.True(trainer.TaskDialog.activeSelf && day.GetChild(2).gameObject.activeSelf && player.gameObject.activeSelf);
-		Assert.False(PlayerAnimationsHandler.IsTimeStated || trainer.CountText.enabled || player.Player2.activeSelf);
+		Assert.False(PlayerAnimationsHandler.IsTimeStarted || trainer.CountText.enabled || player.Player2.activeSelf);
 		Assert.Equal(("0", 90f), (trainer.CountText.text, gameplay.currentTime));
 		trainer.OKbtnClicked();
 		Walk(player, day.GetChild(2).gameObject);
@@ -288,7 +288,7 @@ public class GymTests : EngineTest
 		var gameplay = StartDay(1);
 		var pause = Find<PauseMenuScript>();
 		Find<ObjectiveDialogScript>().OkButtonClicked();
-		PlayerAnimationsHandler.IsTimeStated = true;
+		PlayerAnimationsHandler.IsTimeStarted = true;
 		gameplay.pausebuttonclicked();
 		pause.PauseButtonClicked();
 		Assert.True(pause.PauseDialog.activeSelf && PauseMenuScript.isGamePaused);
