@@ -262,16 +262,16 @@ public class animationtest : MonoBehaviour
 	/// One-shot guard shared by treadmilanim and PunchingBag: once either runs, neither runs again
 	/// on this component.
 	/// </summary>
-	bool isdone = true;
+	bool isPending = true;
 	void ChangeTreadmil()
 	{
-		// Repeated events queue more delayed calls; isdone drops all but the first.
+		// Repeated events queue more delayed calls; isPending drops all but the first.
 		Invoke("treadmilanim",5f);		
 	}
 
 	void treadmilanim()
 	{
-		if (isdone == true) {
+		if (isPending == true) {
 			gameObject.SetActive (false);
 			Player1.SetActive (true);
 			Days [currentLevel].transform.GetChild (2).gameObject.SetActive (true);
@@ -279,7 +279,7 @@ public class animationtest : MonoBehaviour
 			FindObjectOfType<PlayerAnimationsHandler> ().treadmill.GetComponent<ExampleClass> ().enabled = false;			
 			TaskDialog.SetActive (true);
 			TaskText.text = "Burn Some Calories By Jumping 30 times in 60 Seconds.";
-			isdone = false;
+			isPending = false;
 		}
 	}
 
@@ -289,10 +289,10 @@ public class animationtest : MonoBehaviour
 	}
 	void PunchingBag()
 	{
-		if (isdone == true) {
+		if (isPending == true) {
 			gameObject.SetActive (false);
 			Player1.SetActive (true);	
-			isdone = false;
+			isPending = false;
 			FindObjectOfType<PlayerAnimationsHandler> ().btns.SetActive (false);
 			FindObjectOfType<PlayerAnimationsHandler> ().timeBar.SetActive (false);
 			FindObjectOfType<GameplayScript> ().HideGameButtons ();
