@@ -74,10 +74,10 @@ public static class Gym
 		var player = UnityEngine.Object.FindObjectOfType<PlayerAnimationsHandler>();
 		var trainer = player.Player2.GetComponent<animationtest>();
 		int level = PlayerPrefs.GetInt("CurrentLevel");
-		var day = gameplay.Days[level % 8].transform;
+		var day = gameplay.Days[level % Plan.Length].transform;
 		Console.WriteLine($"{gameplay.leveltext.text}: {gameplay.objectivetext.text}");
 		Press(objective.ObjectiveDialog, "OK", objective.OkButtonClicked);
-		var stations = Plan[level % 8].Prepend(("WarmUp", "Player2", "ChangeWarmUp", 0f)).ToArray();
+		var stations = Plan[level % Plan.Length].Prepend(("WarmUp", "Player2", "ChangeWarmUp", 0f)).ToArray();
 		for (int i = 0; i < stations.Length; i++)
 		{
 			var (tag, who, events, wait) = stations[i];
